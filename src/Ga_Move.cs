@@ -1,0 +1,245 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// A hen wanders while fed and runs to feed when hungry. It dies when health reaches zero or when a
+/// charging bear touches it.
+/// </summary>
+public class Ga_Move : MonoBehaviour {
+	public enum Ga_State
+	{
+		Move,
+		Eat,
+		Dead
+	}
+	public static Ga_Move Intance;
+	public float speed;
+	public GameObject[] point;
+	GameObject target;
+	GameObject target_co;
+	Animator ga_ani;
+	bool eat;
+	Vector3 c;
+	bool null_co;
+	public GameObject point_egg;
+	public GameObject egg;
+	/// <summary>
+	/// TruHealth removes 1 per second. From 24, the hen turns hungry at 11 after 13 seconds and
+	/// dies at 0 after 24 seconds.
+	/// </summary>
+	public int health=24;
+	int a;
+	bool move=true;
+	Ga_State ga_state;
+	void Awake(){
+		Intance = this;
+
+	}
+	// Use this for initialization
+	void Start () {
+		
+		speed = 40f;
+		StartCoroutine ("TruHealth");
+		ga_ani = GetComponent<Animator> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// This is checked before the switch, so Dead overrides Move and Eat.
+		if (health <= 0) {
+			ga_state = Ga_State.Dead;
+		}
+		switch (ga_state) {
+		case Ga_State.Move:
+			if (move) {
+				move = false;
+				a = Random.Range (0, point.Length);
+				target = point [a];
+			}
+
+			if (target != null) {
+				transform.position = Vector3.MoveTowards (transform.position, target.transform.position, speed * Time.deltaTime);
+				if (target.transform.position.x > transform.position.x) {
+					if (target.transform.position.y > transform.position.y) {
+						ga_ani.Play ("Ga_RightUp");
+					}
+				}
+				if (target.transform.position.x > transform.position.x) {
+					if (target.transform.position.y < transform.position.y) {
+						ga_ani.Play ("Ga_RightDown");
+					}
+				}
+				if (target.transform.position.x < transform.position.x) {
+					if (target.transform.position.y > transform.position.y) {
+						ga_ani.Play ("Ga_LeftUp");
+					}
+				}
+				if (target.transform.position.x < transform.position.x) {
+					if (target.transform.position.y < transform.position.y) {
+						ga_ani.Play ("Ga_LeftDown");
+					}
+				}
+				if (target.transform.position.x == transform.position.x) {
+					if (target.transform.position.y > transform.position.y) {
+						ga_ani.Play ("Ga_Up");
+					}
+				}
+				if (target.transform.position.x == transform.position.x) {
+					if (target.transform.position.y < transform.position.y) {
+						ga_ani.Play ("Ga_Down");
+					}
+				}
+				if (target.transform.position.x > transform.position.x) {
+					if (target.transform.position.y == transform.position.y) {
+						ga_ani.Play ("Ga_Right");
+					}
+				}
+				if (target.transform.position.x < transform.position.x) {
+					if (target.transform.position.y == transform.position.y) {
+						ga_ani.Play ("Ga_Left");
+					}
+				}
+
+
+			}
+			// The first arrival drops speed from 40 to 1.5 for all later movement, including the
+			// run to feed.
+			if (transform.position == target.transform.position) {
+				speed = 1.5f;
+				move = true;
+			}
+			// The hen enters Eat only while null_co is false.
+			if (health <= 11 && !null_co) {
+				AudioControl.Instance.OpenSound ("ga_doi");
+				eat = true;
+				ga_state = Ga_State.Eat;
+			}
+			break;
+		case Ga_State.Eat:
+			if (Click_Co.Instance.Random_co () != null) {
+				null_co = false;
+				// eat limits this to the first Eat frame. c stays fixed until the next time the
+				// hen gets hungry.
+				if (eat) {
+					eat = false;
+					c = Click_Co.Instance.Random_co ().transform.position;
+				}
+
+
+				if (c.x > transform.position.x) {
+					if (c.y > transform.position.y) {
+						ga_ani.Play ("Ga_RightUp");
+					}
+				}
+				if (c.x > transform.position.x) {
+					if (c.y < transform.position.y) {
+						ga_ani.Play ("Ga_RightDown");
+					}
+				}
+				if (c.x < transform.position.x) {
+					if (c.y > transform.position.y) {
+						ga_ani.Play ("Ga_LeftUp");
+					}
+				}
+				if (c.x < transform.position.x) {
+					if (c.y < transform.position.y) {
+						ga_ani.Play ("Ga_LeftDown");
+					}
+				}
+				if (c.x == transform.position.x) {
+					if (c.y > transform.position.y) {
+						ga_ani.Play ("Ga_Up");
+					}
+				}
+				if (c.x == transform.position.x) {
+					if (c.y < transform.position.y) {
+						ga_ani.Play ("Ga_Down");
+					}
+				}
+				if (c.x > transform.position.x) {
+					if (c.y == transform.position.y) {
+						ga_ani.Play ("Ga_Right");
+					}
+				}
+				if (c.x < transform.position.x) {
+					if (c.y == transform.position.y) {
+						ga_ani.Play ("Ga_Left");
+					}
+				}
+
+				AudioControl.Instance.OpenSound ("ga_chay");
+				// The hen runs at 3 × speed, for example 4.5 units/s once speed is 1.5.
+				transform.position = Vector3.MoveTowards (transform.position,c, 3f * speed * Time.deltaTime);
+
+				// Compares against a fresh Random_co result, not against the stored c.
+				if (transform.position == Click_Co.Instance.Random_co ().transform.position) {
+
+					ga_ani.Play ("Ga_Eat");
+
+				}
+
+			}
+			// When no feed is left, the hen goes back to wandering. Health is not restored here.
+			if (Click_Co.Instance.Random_co () == null) {
+				ga_state = Ga_State.Move;
+			}
+			break;
+		case Ga_State.Dead:
+				// Repeats every frame while dead, since nothing leaves this state.
+				AudioControl.Instance.OpenSound ("ga_dead");
+				ga_ani.Play("Ga_Dead");
+
+			
+			break;
+		}
+		}
+
+	
+
+
+	/// <summary>
+	/// Reschedules itself, so health keeps falling past zero. It uses scaled time, so it pauses
+	/// with timeScale 0.
+	/// </summary>
+	IEnumerator TruHealth()
+	{
+		yield return new WaitForSeconds (1f);
+		health--;
+		StartCoroutine ("TruHealth");
+	}
+	/// <summary>
+	/// Restores full health, schedules one egg two seconds later, and resumes wandering.
+	/// </summary>
+	public void _Ga_Move()
+	{
+		health = 24;
+		StartCoroutine ("time_de");
+		ga_state = Ga_State.Move;
+	}
+	void OnDestroy()
+	{
+		Destroy (gameObject);
+	}
+	IEnumerator time_de()
+	{
+		yield return new WaitForSeconds (2f);
+		Instantiate (egg, point_egg.transform.position, Quaternion.identity);
+		StopCoroutine ("time_de");
+	}
+
+
+	void OnTriggerEnter2D(Collider2D collision)
+	{
+		// ischam is read from the static Bear.Intance, not from the bear that touched the hen.
+		if (collision.gameObject.tag == "Bear"&&Bear.Intance.ischam==true) {
+			AudioControl.Instance.OpenSound ("gau_attack");
+			ga_state = Ga_State.Dead;
+		}
+	}
+	public void count_ga()
+	{
+		Game_Master.Intance.count_ga--;
+	}
+}

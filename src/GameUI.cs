@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+public class GameUI : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	public void Scene_Menu()
+	{
+		SceneManager.LoadScene ("Menu");
+	}
+	/// <summary>
+	/// Loads the scene named "Scene" plus lv, for example lv 3 loads "Scene3". That scene must be
+	/// in the build.
+	/// </summary>
+	public void Next_Scene(int lv)
+	{
+		SceneManager.LoadScene ("Scene"+lv);
+	}
+
+}
