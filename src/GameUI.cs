@@ -17,6 +17,13 @@ public class GameUI : MonoBehaviour {
 		SceneManager.LoadScene ("Menu");
 	}
 	/// <summary>
+	/// The Menu's start button opens the level select.
+	/// </summary>
+	public void Scene_Map()
+	{
+		SceneManager.LoadScene ("Select_Map");
+	}
+	/// <summary>
 	/// Loads the scene named "Scene" plus lv, for example lv 3 loads "Scene3". That scene must be
 	/// in the build.
 	/// </summary>
