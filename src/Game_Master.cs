@@ -475,9 +475,9 @@ public class Game_Master : MonoBehaviour {
                 }
             }
         }
-		// Seconds roll over at 59. The coroutine reaches 59 and the next Update resets it before
-		// drawing, so the label goes from 58 to 0.
-		if (count_giay==59)
+		// Seconds roll over at 60. The coroutine reaches 60 and the next Update resets it before
+		// drawing, so the label goes from 59 to 0.
+		if (count_giay==60)
 		{
 			count_giay = 0;
 			count_phut++;
