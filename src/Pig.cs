@@ -280,4 +280,12 @@ public class Pig : MonoBehaviour {
             
         }
     }
+
+    /// <summary>
+    /// The Pig_Dead clip's event lowers the pig count, as count_ga does for hens.
+    /// </summary>
+    public void count_lon()
+    {
+        Game_Master.Intance.count_lon--;
+    }
 }
