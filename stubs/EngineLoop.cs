@@ -29,8 +29,10 @@ namespace UnityEngine
             public double resumeAt;
         }
 
+        // A fresh start, as a new run of the program: every object of the last one is gone.
         public static void Reset()
         {
+            foreach (GameObject g in Objects()) g.destroyed = true;
             roots.Clear(); destroying.Clear(); routines.Clear(); errors.Clear();
             activeScene = pendingScene = null;
             time = 0;
