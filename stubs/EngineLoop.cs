@@ -90,10 +90,7 @@ namespace UnityEngine
         // each different line once, as Unity's console does. False when it has no such method.
         public static bool Invoke(object target, string method, params object[] args)
         {
-            MethodInfo m = null;
-            for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
-                foreach (MethodInfo candidate in t.GetMethods(Methods | BindingFlags.DeclaredOnly))
-                    if (candidate.Name == method && candidate.GetParameters().Length == args.Length) m = candidate;
+            MethodInfo m = Array.Find(target.GetType().GetMethods(Methods), c => c.Name == method && c.GetParameters().Length == args.Length);
             if (m == null) return false;
             try { m.Invoke(target, args); }
             catch (TargetInvocationException e) { Report(e.InnerException, target.GetType().Name + "." + method); }
