@@ -239,12 +239,6 @@ namespace UnityEngine
                 for (int i = 0; i < array.Length; i++) copy.SetValue(Remap(array.GetValue(i), map), i);
                 return copy;
             }
-            if (value is IList list && value.GetType().IsGenericType)
-            {
-                IList copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list) copy.Add(Remap(item, map));
-                return copy;
-            }
             return value;
         }
     }

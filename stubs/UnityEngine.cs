@@ -80,7 +80,7 @@ namespace UnityEngine
             {
                 if (parentTransform != null) parentTransform.children.Remove(this); else EngineLoop.roots.Remove(gameObject);
                 parentTransform = value;
-                if (value != null) value.children.Add(this); else EngineLoop.roots.Add(gameObject);
+                value.children.Add(this);
             }
         }
         public int childCount { get { return children.Count; } }
