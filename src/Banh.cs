@@ -15,13 +15,14 @@ public class Banh : MonoBehaviour {
         if (click) {
 
             transform.position = Vector3.MoveTowards (transform.position, kho.transform.position, 20 * Time.deltaTime);
-            StartCoroutine ("time_destroy");
         }
 
     }
 
     void OnMouseDown () {
+        if (click) return;
         click = Kho.Intance.AddObj (6, 1, 80, 1);
+        if (click) StartCoroutine ("time_destroy");
     }
 
     IEnumerator time_destroy () {

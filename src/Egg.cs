@@ -24,14 +24,15 @@ public class Egg : MonoBehaviour {
 		gameObject.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.y);
 		if (click) {
 			transform.position = Vector3.MoveTowards (transform.position, kho.transform.position, 20f * Time.deltaTime);
-			StartCoroutine ("time_destroy");
 		}
 	}
 
 	private void OnMouseDown()
 	{
-		// The egg flies to kho only if AddObj accepted it.
+		// The egg flies to kho only if AddObj accepted it; a tap during the flight adds nothing.
+		if (click) return;
 		click=Kho.Intance.AddObj (1, 1, 10,1);
+		if (click) StartCoroutine ("time_destroy");
 	}
 	IEnumerator time_destroy()
 	{

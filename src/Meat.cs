@@ -27,17 +27,17 @@ public class Meat : MonoBehaviour {
         gameObject.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.y);
         if (click) {
 
-            // Once accepted, it moves toward kho at 20 units per second; a destroy coroutine is
-            // started every frame while click is true.
+            // Once accepted, it moves toward kho at 20 units per second.
             transform.position = Vector3.MoveTowards (transform.position, kho.transform.position, 20 * Time.deltaTime);
-            StartCoroutine ("time_destroy");
         }
     }
 
     private void OnMouseDown () {
         // A rejected AddObj leaves click false, so the drop stays where it is and can be tapped
         // again.
+        if (click) return;
         click = Kho.Intance.AddObj (4, 1, 200, 1);
+        if (click) StartCoroutine ("time_destroy");
     }
 
     IEnumerator time_destroy () {

@@ -29,13 +29,14 @@ public class Milk : MonoBehaviour {
         if (click) {
 
             transform.position = Vector3.MoveTowards (transform.position, kho.transform.position, 20 * Time.deltaTime);
-            StartCoroutine ("time_destroy");
         }
     }
 
     private void OnMouseDown () {
         // A rejected AddObj leaves click false, so the milk stays and can be tapped again.
+        if (click) return;
         click = Kho.Intance.AddObj (5, 1, 1000, 5);
+        if (click) StartCoroutine ("time_destroy");
     }
 
     IEnumerator time_destroy () {

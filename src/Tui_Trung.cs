@@ -27,14 +27,15 @@ public class Tui_Trung : MonoBehaviour {
         if (click) {
 
             transform.position = Vector3.MoveTowards (transform.position, kho.transform.position, 20 * Time.deltaTime);
-            StartCoroutine ("time_destroy");
         }
 
     }
 
     void OnMouseDown () {
         // A rejected AddObj leaves click false, so the pickup stays and can be tapped again.
+        if (click) return;
         click = Kho.Intance.AddObj (3, 1, 40, 1);
+        if (click) StartCoroutine ("time_destroy");
     }
 
     IEnumerator time_destroy () {

@@ -15,7 +15,12 @@ public class StoreTests
     {
         Game.Level(1);
         Game.Run("event Ga_Move _Ga_Move", "event Pig _Ga_Move", "event H_Trung tui_trung", "event H_Banh SpawnBanh", "wait 2.05");
-        Game.Run("tap Egg(Clone)", "tap Tui_Trung(Clone)", "tap Banh(Clone)", "tap Meat(Clone)", "tap Milk", "wait 1.1");
+        string[] taps = { "tap Egg(Clone)", "tap Tui_Trung(Clone)", "tap Banh(Clone)", "tap Meat(Clone)", "tap Milk" };
+        // Tapped again while they fly, and paused on the way: each is still stored and counted once.
+        Game.Run(taps);
+        Game.Run("wait 0.05");
+        Game.Run(taps);
+        Game.Run("click Game_Master pause", "wait 0.5", "click Game_Master Continue", "wait 1.1");
         Game_Master gm = Game_Master.Intance;
         Assert.Equal("1x1@10/1 3x1@40/1 6x1@80/1 4x1@200/1 5x1@1000/5", Entries());
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { gm.count_trung, gm.count_tuitrung, gm.count_banh, gm.count_thitlon });
