@@ -110,7 +110,8 @@ public class Ga_Move : MonoBehaviour {
 				speed = 1.5f;
 				move = true;
 			}
-			// The hen enters Eat only while null_co is false.
+			// The hen enters Eat only while a clump is left (null_co false).
+			null_co = Click_Co.Instance.Random_co () == null;
 			if (health <= 11 && !null_co) {
 				AudioControl.Instance.OpenSound ("ga_doi");
 				eat = true;
@@ -121,10 +122,11 @@ public class Ga_Move : MonoBehaviour {
 			if (Click_Co.Instance.Random_co () != null) {
 				null_co = false;
 				// eat limits this to the first Eat frame. c stays fixed until the next time the
-				// hen gets hungry.
-				if (eat) {
+				// hen gets hungry, or until its clump target_co is gone.
+				if (eat || target_co == null) {
 					eat = false;
-					c = Click_Co.Instance.Random_co ().transform.position;
+					target_co = Click_Co.Instance.Random_co ();
+					c = target_co.transform.position;
 				}
 
 
@@ -173,8 +175,7 @@ public class Ga_Move : MonoBehaviour {
 				// The hen runs at 3 × speed, for example 4.5 units/s once speed is 1.5.
 				transform.position = Vector3.MoveTowards (transform.position,c, 3f * speed * Time.deltaTime);
 
-				// Compares against a fresh Random_co result, not against the stored c.
-				if (transform.position == Click_Co.Instance.Random_co ().transform.position) {
+				if (transform.position == c) {
 
 					ga_ani.Play ("Ga_Eat");
 

@@ -161,7 +161,8 @@ public class Pig : MonoBehaviour {
             speed = 1.5f;
             move = true;
         }
-        // At health 11 or below, the pig switches to Eat unless null_co is set.
+        // At health 11 or below, the pig switches to Eat unless no clump is left (null_co).
+        null_co = Click_Co.Instance.Random_co() == null;
         if (health <= 11 && !null_co) {
             AudioControl.Instance.OpenSound ("lon_doi");
             eat = true;
@@ -170,16 +171,18 @@ public class Pig : MonoBehaviour {
     }
 
     /// <summary>
-    /// The eat flag fixes the destination c once per hunger episode; the pig approaches at three
-    /// times speed, e.g. 4.5 units per second at speed 1.5.
+    /// The eat flag fixes the destination c once per hunger episode, or again when its clump
+    /// target_co is gone; the pig approaches at three times speed, e.g. 4.5 units per second at
+    /// speed 1.5.
     /// </summary>
     void Eat()
     {
         if (Click_Co.Instance.Random_co() != null) {
             null_co = false;
-            if (eat) {
+            if (eat || target_co == null) {
                 eat = false;
-                c = Click_Co.Instance.Random_co().transform.position;
+                target_co = Click_Co.Instance.Random_co();
+                c = target_co.transform.position;
 
             }
 
@@ -233,7 +236,7 @@ public class Pig : MonoBehaviour {
 
             transform.position = Vector3.MoveTowards (transform.position, c, 3 * speed * Time.deltaTime);
 
-            if (transform.position == Click_Co.Instance.Random_co().transform.position) {
+            if (transform.position == c) {
                 pig_ani.Play ("Pig_Eat");
             }
         }
