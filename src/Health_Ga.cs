@@ -6,18 +6,19 @@ using UnityEngine.UI;
 public class Health_Ga : MonoBehaviour {
     public GameObject[] Health;
     public GameObject _health;
+    GameObject health_ga;
 
     // Use this for initialization
     void Start () {
-
+        health_ga = Instantiate (_health, Health[Ga_Move.Intance.health].transform.position, Quaternion.identity);
     }
 
     // Update is called once per frame
     void Update () {
 
 
-        // Runs every frame, so one _health copy is spawned per frame; Ga_Move.Intance.health must
-        // stay within the Health array.
-        Instantiate (_health, Health[Ga_Move.Intance.health].transform.position, Quaternion.identity);
+        // Moves the one _health copy every frame; Ga_Move.Intance.health must stay within the
+        // Health array.
+        health_ga.transform.position = Health[Ga_Move.Intance.health].transform.position;
     }
 }
