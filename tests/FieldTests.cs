@@ -60,6 +60,8 @@ public class FieldTests
         Assert.Equal(24f, Game.Find("_health(Clone)").transform.position.x);
         Game.Run("tap Click_Co 3 4", "wait 13.5");
         Assert.True(Game.Playing("ga_doi"));
+        Assert.Equal(1, Game.Count("_health(Clone)"));
+        Assert.Equal(11f, Game.Find("_health(Clone)").transform.position.x);
         Game.Run("wait 6.5");
         Ga_Move hen = Game.Find("Ga_Move").GetComponent<Ga_Move>();
         Assert.Equal("Ga_Eat", hen.GetComponent<Animator>().state);
@@ -69,10 +71,25 @@ public class FieldTests
     }
 
     [Fact]
+    public void When_their_clump_is_eaten_away_hungry_animals_run_to_another()
+    {
+        Game.Level(1);
+        Game.Run("tap Click_Co 3 4", "wait 13.1", "tap Click_Co 15 10");
+        for (int i = 0; i < 5; i++) Game.Run("touch Co(Clone) attack_ga");
+        Game.Run("wait 8");
+        Assert.Equal(new Vector3(15, 10, 15), Game.Find("Ga_Move").transform.position);
+        Assert.Equal(new Vector3(15, 10, 15), Game.Find("Pig").transform.position);
+    }
+
+    [Fact]
     public void An_unfed_hen_dies_and_its_clip_lowers_the_hen_count()
     {
         Game.Level(1);
-        Game.Run("wait 24.05");
+        // Hungry with no grass, they wander on and stay quiet.
+        Game.Run("wait 13.5");
+        Assert.False(Game.Playing("ga_doi"));
+        Assert.False(Game.Playing("lon_doi"));
+        Game.Run("wait 10.55");
         Assert.Equal("Ga_Dead", Game.Find("Ga_Move").GetComponent<Animator>().state);
         Assert.True(Game.Playing("ga_dead"));
         Game.Run("event Ga_Move count_ga");
