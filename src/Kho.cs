@@ -117,7 +117,7 @@ public class Kho : MonoBehaviour {
     }
     /// <summary>
     /// Used space is the sum of otrong * count. For example, 10 items at otrong 1 plus 2 at otrong
-    /// 5 use 20 of 60, so anything up to 40 fits. An empty store returns true for any count.
+    /// 5 use 20 of 60, so anything up to 40 fits. An empty store takes up to sl_khomax.
     /// </summary>
     public bool CheckOTrong (int count) {
         if (list_kho.Count > 0) {
@@ -132,7 +132,7 @@ public class Kho : MonoBehaviour {
                 return false;
             }
         } else {
-            return true;
+            return sl_khomax >= count;
         }
     }
 
