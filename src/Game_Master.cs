@@ -122,9 +122,9 @@ public class Game_Master : MonoBehaviour {
                             AudioControl.Instance.OpenSound("win");
                             AudioControl.Instance.StopSound("music_gameplay");
 						Time.timeScale = 0;
-						// Level 3 shows no ad. Its win and rate panels appear only when count_ads
-						// is still 0, so a game-over ad shown earlier keeps them hidden.
-						if (count_ads <= 0)
+						// Level 3 shows no ad. Its win and rate panels appear once, on the first
+						// frame the goals are met.
+						if (!panel_win.activeSelf)
 						{
 							panel_win.SetActive(true);
 							pn_rate.SetActive(true);
