@@ -120,7 +120,6 @@ public class Ga_Move : MonoBehaviour {
 			break;
 		case Ga_State.Eat:
 			if (Click_Co.Instance.Random_co () != null) {
-				null_co = false;
 				// eat limits this to the first Eat frame. c stays fixed until the next time the
 				// hen gets hungry, or until its clump target_co is gone.
 				if (eat || target_co == null) {

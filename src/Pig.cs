@@ -178,7 +178,6 @@ public class Pig : MonoBehaviour {
     void Eat()
     {
         if (Click_Co.Instance.Random_co() != null) {
-            null_co = false;
             if (eat || target_co == null) {
                 eat = false;
                 target_co = Click_Co.Instance.Random_co();
