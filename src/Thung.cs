@@ -38,10 +38,10 @@ public class Thung : MonoBehaviour {
 		}
         switch (obj.id)
         {
-            // id 2 always reserves the full 5 units, whatever its own otrong is.
+            // id 2 always reserves the whole crate, Maxotrong units, whatever its own otrong is.
             case 2:
                 {
-                    if (CheckOtrong(5)) 
+                    if (CheckOtrong(Maxotrong)) 
                     {
                         Thung_(obj);
                         // A copy is stored, so later changes to the caller's obj do not reach the
