@@ -19,10 +19,10 @@ public class Dog : MonoBehaviour {
 	GameObject target_co;
 	Animator dog_ani;
 	bool eat;
-	Vector3 c;
+	Vector3 vitri_co;
 	bool null_co;
 	bool move=true;
-	int a;
+	int index_point;
 	GameObject Bear;
 	Bo_State bo_state;
 	void Awake(){
@@ -44,8 +44,8 @@ public class Dog : MonoBehaviour {
 				move = false;
 				// The upper bound of Random.Range is exclusive, so indices are 0 to 35. point must
 				// hold at least 36 entries.
-				a = Random.Range (0, 36);
-				target = point [a];
+				index_point = Random.Range (0, 36);
+				target = point [index_point];
 			}
 
 			if (target != null) {

@@ -20,7 +20,7 @@ public class Ga_Move : MonoBehaviour {
 	GameObject target_co;
 	Animator ga_ani;
 	bool eat;
-	Vector3 c;
+	Vector3 vitri_co;
 	bool null_co;
 	public GameObject point_egg;
 	public GameObject egg;
@@ -29,7 +29,7 @@ public class Ga_Move : MonoBehaviour {
 	/// dies at 0 after 24 seconds.
 	/// </summary>
 	public int health=24;
-	int a;
+	int index_point;
 	bool move=true;
 	Ga_State ga_state;
 	void Awake(){
@@ -55,8 +55,8 @@ public class Ga_Move : MonoBehaviour {
 		case Ga_State.Move:
 			if (move) {
 				move = false;
-				a = Random.Range (0, point.Length);
-				target = point [a];
+				index_point = Random.Range (0, point.Length);
+				target = point [index_point];
 			}
 
 			if (target != null) {
@@ -120,61 +120,61 @@ public class Ga_Move : MonoBehaviour {
 			break;
 		case Ga_State.Eat:
 			if (Click_Co.Instance.Random_co () != null) {
-				// eat limits this to the first Eat frame. c stays fixed until the next time the
+				// eat limits this to the first Eat frame. vitri_co stays fixed until the next time the
 				// hen gets hungry, or until its clump target_co is gone.
 				if (eat || target_co == null) {
 					eat = false;
 					target_co = Click_Co.Instance.Random_co ();
-					c = target_co.transform.position;
+					vitri_co = target_co.transform.position;
 				}
 
 
-				if (c.x > transform.position.x) {
-					if (c.y > transform.position.y) {
+				if (vitri_co.x > transform.position.x) {
+					if (vitri_co.y > transform.position.y) {
 						ga_ani.Play ("Ga_RightUp");
 					}
 				}
-				if (c.x > transform.position.x) {
-					if (c.y < transform.position.y) {
+				if (vitri_co.x > transform.position.x) {
+					if (vitri_co.y < transform.position.y) {
 						ga_ani.Play ("Ga_RightDown");
 					}
 				}
-				if (c.x < transform.position.x) {
-					if (c.y > transform.position.y) {
+				if (vitri_co.x < transform.position.x) {
+					if (vitri_co.y > transform.position.y) {
 						ga_ani.Play ("Ga_LeftUp");
 					}
 				}
-				if (c.x < transform.position.x) {
-					if (c.y < transform.position.y) {
+				if (vitri_co.x < transform.position.x) {
+					if (vitri_co.y < transform.position.y) {
 						ga_ani.Play ("Ga_LeftDown");
 					}
 				}
-				if (c.x == transform.position.x) {
-					if (c.y > transform.position.y) {
+				if (vitri_co.x == transform.position.x) {
+					if (vitri_co.y > transform.position.y) {
 						ga_ani.Play ("Ga_Up");
 					}
 				}
-				if (c.x == transform.position.x) {
-					if (c.y < transform.position.y) {
+				if (vitri_co.x == transform.position.x) {
+					if (vitri_co.y < transform.position.y) {
 						ga_ani.Play ("Ga_Down");
 					}
 				}
-				if (c.x > transform.position.x) {
-					if (c.y == transform.position.y) {
+				if (vitri_co.x > transform.position.x) {
+					if (vitri_co.y == transform.position.y) {
 						ga_ani.Play ("Ga_Right");
 					}
 				}
-				if (c.x < transform.position.x) {
-					if (c.y == transform.position.y) {
+				if (vitri_co.x < transform.position.x) {
+					if (vitri_co.y == transform.position.y) {
 						ga_ani.Play ("Ga_Left");
 					}
 				}
 
 				AudioControl.Instance.OpenSound ("ga_chay");
 				// The hen runs at 3 × speed, for example 4.5 units/s once speed is 1.5.
-				transform.position = Vector3.MoveTowards (transform.position,c, 3f * speed * Time.deltaTime);
+				transform.position = Vector3.MoveTowards (transform.position,vitri_co, 3f * speed * Time.deltaTime);
 
-				if (transform.position == c) {
+				if (transform.position == vitri_co) {
 
 					ga_ani.Play ("Ga_Eat");
 

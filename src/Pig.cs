@@ -19,11 +19,11 @@ public class Pig : MonoBehaviour {
     GameObject target_co;
     Animator pig_ani;
     bool eat;
-    Vector3 c;
+    Vector3 vitri_co;
     bool null_co;
     public GameObject point_thit;
     public GameObject thit;
-    int a;
+    int index_point;
     
     Pig_State pig_state;
     public enum Pig_State
@@ -99,8 +99,8 @@ public class Pig : MonoBehaviour {
     {
          if (move) {
             move = false;
-            a = Random.Range (0, 36);
-            target = point[a];
+            index_point = Random.Range (0, 36);
+            target = point[index_point];
         }
         // The walk clip is chosen from the signs of dx and dy, with exact float equality picking
         // the straight clips; no clip is played when both are equal.
@@ -171,7 +171,7 @@ public class Pig : MonoBehaviour {
     }
 
     /// <summary>
-    /// The eat flag fixes the destination c once per hunger episode, or again when its clump
+    /// The eat flag fixes the destination vitri_co once per hunger episode, or again when its clump
     /// target_co is gone; the pig approaches at three times speed, e.g. 4.5 units per second at
     /// speed 1.5.
     /// </summary>
@@ -181,61 +181,61 @@ public class Pig : MonoBehaviour {
             if (eat || target_co == null) {
                 eat = false;
                 target_co = Click_Co.Instance.Random_co();
-                c = target_co.transform.position;
+                vitri_co = target_co.transform.position;
 
             }
 
-            if (c.x > transform.position.x) {
-                if (c.y > transform.position.y) {
+            if (vitri_co.x > transform.position.x) {
+                if (vitri_co.y > transform.position.y) {
                     pig_ani.Play ("Pig_RightUp");
                 }
             }
 
-            if (c.x > transform.position.x) {
-                if (c.y < transform.position.y) {
+            if (vitri_co.x > transform.position.x) {
+                if (vitri_co.y < transform.position.y) {
                     pig_ani.Play ("Pig_RightDown");
                 }
             }
 
-            if (c.x < transform.position.x) {
-                if (c.y > transform.position.y) {
+            if (vitri_co.x < transform.position.x) {
+                if (vitri_co.y > transform.position.y) {
                     pig_ani.Play ("Pig_LeftUp");
                 }
             }
 
-            if (c.x < transform.position.x) {
-                if (c.y < transform.position.y) {
+            if (vitri_co.x < transform.position.x) {
+                if (vitri_co.y < transform.position.y) {
                     pig_ani.Play ("Pig_LeftDown");
                 }
             }
 
-            if (c.x == transform.position.x) {
-                if (c.y > transform.position.y) {
+            if (vitri_co.x == transform.position.x) {
+                if (vitri_co.y > transform.position.y) {
                     pig_ani.Play ("Pig_Up");
                 }
             }
 
-            if (c.x == transform.position.x) {
-                if (c.y < transform.position.y) {
+            if (vitri_co.x == transform.position.x) {
+                if (vitri_co.y < transform.position.y) {
                     pig_ani.Play ("Pig_Down");
                 }
             }
 
-            if (c.x > transform.position.x) {
-                if (c.y == transform.position.y) {
+            if (vitri_co.x > transform.position.x) {
+                if (vitri_co.y == transform.position.y) {
                     pig_ani.Play ("Pig_Right");
                 }
             }
 
-            if (c.x < transform.position.x) {
-                if (c.y == transform.position.y) {
+            if (vitri_co.x < transform.position.x) {
+                if (vitri_co.y == transform.position.y) {
                     pig_ani.Play ("Pig_Left");
                 }
             }
 
-            transform.position = Vector3.MoveTowards (transform.position, c, 3 * speed * Time.deltaTime);
+            transform.position = Vector3.MoveTowards (transform.position, vitri_co, 3 * speed * Time.deltaTime);
 
-            if (transform.position == c) {
+            if (transform.position == vitri_co) {
                 pig_ani.Play ("Pig_Eat");
             }
         }
